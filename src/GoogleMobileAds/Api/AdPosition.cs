@@ -1,0 +1,7 @@
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+    // The position of the ad on the screen.
+    public enum AdPosition {Top, Bottom}
+}
