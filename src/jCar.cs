@@ -209,6 +209,9 @@ public class jCar : MonoBehaviour
         wheels[2] = SetWheelParams(wheelBR, 0f, wdBack);
         wheels[3] = SetWheelParams(wheelBL, 0f, wdBack);
 
+        // The distance that a wheel covers per rpm in a second.
+        rpmtodist = 2f * Mathf.PI * wheelRadius / 60f;
+
 
 
         if (isTractor)
