@@ -232,6 +232,9 @@ public class jCar : MonoBehaviour
                 col.radius = BackWheelRadius;
                 else
                 col.radius = FrontWheelRadius;
+                // A tractor's wheels are not wheelRadius, so its driven wheels count the distance.
+                if (wheel.motor)
+                rpmtodist = 2f * Mathf.PI * col.radius / 60f;
 
                 col.mass = wheelWeight;
 

@@ -82,6 +82,13 @@ public class DrivingTests
         Engine.Frame();
         Assert.Equal(new[] { 0.5f, 0.5f, 0.8f, 0.8f }, Play.Wheels().Select(w => w.radius));
 
+        // A tractor counts its distance by its own wheels' radius.
+        car = Level.Load("scene1", -1000f);
+        car.isTractor = true;
+        car.wheelDrive = JWheelDrive.All;
+        Play.Frames(100);
+        Assert.Equal(car.transform.position.z + 1000f, car.TotalDistance, 2f);
+
         car = Level.Load("scene1", -1000f);
         car.wheelBL = null;
         Assert.Equal("wheel not connected to script!", Assert.Throws<Exception>(Engine.Frame).Message);
